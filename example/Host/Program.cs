@@ -21,7 +21,7 @@ namespace MitaRa.Example
 				return;
 			}
 
-			List<Plugin> plugins = new List<Plugin>();
+			List<Plugin> plugins;
 			if (Directory.Exists(args[0]))
 			{
 				plugins = PluginManager.SearchPlugins(args[0]);
@@ -34,7 +34,7 @@ namespace MitaRa.Example
 					Console.WriteLine(args[0] + " holds no plugin.");
 					return;
 				}
-				plugins.Add(plugin);
+				plugins = new List<Plugin> { plugin };
 			}
 
 			foreach (Plugin plugin in plugins)
