@@ -40,9 +40,9 @@ namespace MitaRa
 	                    plugins.Add(new Plugin(pluginAux as IPlugin));
 	                }
 	            }
-	            catch (Exception e)
+	            catch (Exception e) when (e is BadImageFormatException || e is ReflectionTypeLoadException)
 	            {
-	                throw e;
+	                // A native, corrupt or dependency-missing DLL holds no plugin: it is skipped and the search goes on.
 	            }
 	        }
 
@@ -81,8 +81,8 @@ namespace MitaRa
 	        Type[] dllTypes = dll.GetTypes();
 	        foreach (var type in dllTypes)
 	        {
-                // If the Interface name it's the same as the one defined, it means that the plugin exists and it is the target one.
-	            if (type.GetInterface("IPlugin") != null)
+                // If the type implements the interface and can be created, it means that the plugin exists and it is the target one.
+	            if (typeof(IPlugin).IsAssignableFrom(type) && !type.IsAbstract)
 	            {
 	                return type;
 	            }
@@ -102,7 +102,7 @@ namespace MitaRa
 	        {
                 // Validations
 	            string extension = Path.GetExtension(file);
-	            if (extension == ".dll")
+	            if (string.Equals(extension, ".dll", StringComparison.OrdinalIgnoreCase))
 	            {
 	                Type ObjType = SearchType(file);
 	                if (ObjType != null)
@@ -113,9 +113,9 @@ namespace MitaRa
 	                }
 	            }
 	        }
-	        catch (Exception e)
+	        catch (Exception)
 	        {
-	            throw e;
+	            throw;
 	        }
 	        return null;
 	    }

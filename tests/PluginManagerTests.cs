@@ -32,6 +32,7 @@ namespace MitaRa.Tests
 			string empty = Directory.CreateDirectory(Path.Combine(folder, "empty")).FullName;
 			Copy("HelloPlugin.dll");
 			Copy("MitaRa.dll");
+			File.WriteAllText(Path.Combine(folder, "corrupt.dll"), "");
 
 			Assert.Equal("Hello", Assert.Single(PluginManager.SearchPlugins(folder)).GetName());
 			Assert.Empty(PluginManager.SearchPlugins(empty));
@@ -43,6 +44,7 @@ namespace MitaRa.Tests
 		{
 			Assert.True(PluginManager.ValidatePlugin(Copy("HelloPlugin.dll")));
 			Assert.False(PluginManager.ValidatePlugin(Copy("MitaRa.dll")));
+			Assert.False(PluginManager.ValidatePlugin(Copy("MitaRa.Tests.dll")));
 		}
 
 		[Fact]
@@ -80,5 +82,29 @@ namespace MitaRa.Tests
 			Assert.True(plugin.IsActivated());
 			Assert.Equal("Hello, world!" + Environment.NewLine, output.ToString());
 		}
+	}
+
+	/// <summary>
+	/// A kind of plugin, not a plugin: an interface can't be created.
+	/// </summary>
+	public interface IToolPlugin : IPlugin
+	{
+	}
+}
+
+namespace MitaRa.Tests.Elsewhere
+{
+	/// <summary>
+	/// An interface that only shares the plugin interface's name.
+	/// </summary>
+	public interface IPlugin
+	{
+	}
+
+	/// <summary>
+	/// A class of that other interface, so no plugin.
+	/// </summary>
+	public class Impostor : IPlugin
+	{
 	}
 }
